@@ -42,6 +42,7 @@ namespace Ixlelin.UserPanel
 
 		public UID02184AUI()
 		{
+            oWebWxfPanel = _UID02184AV.ZZWxfPanel;
 		}
 
         /// <summary>
@@ -67,7 +68,7 @@ namespace Ixlelin.UserPanel
                     _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "TRANS_UDFX6";
                      
                     _UID02184AV.ZZPanels["UID02184A", "lookup"] = _UID02184AV.ZZLookup;
-                    _UID02184AV.ZZPanels["UID02184A", "column"] = _UID02184AV.ZZLookup;
+                    _UID02184AV.ZZPanels["UID02184A", "column"] = _UID02184AV.ZZWebOption;
                 }
                 else
                 {

@@ -647,11 +647,11 @@ _WebOption.Add("LOTMTBM.LOT_RMKS", _Captions.Caption(UID_CODE, "lbl_LOT_RMKS"));
                 {
                     item = new WebDateBox();
                 }
-                else if (objItem.getValue("CDF_CODE") == "L")
+                else if (objItem.getValue("CDF_TP_CODE") == "L")
                 {
                     item = new WebCheckBox();
                 }
-                else if (objItem.getValue("CDF_CODE") == "N")
+                else if (objItem.getValue("CDF_TP_CODE") == "N")
                 {
                     item = new WebFloatBox();
                 }
@@ -950,6 +950,7 @@ Option_Str += ";LOTMTBM.LOT_RMKS";
                 _WebOption.Text = value;
             }
         }
+        public WebCellsPanel ZZWxfPanel { get { return _WebCellsPanel; } }
         public WebPanels ZZPanels
         {
             get

@@ -115,9 +115,12 @@ namespace UID02184A.Tests
         public void UserDefinedFieldsTakeTheControlOfTheirType()
         {
             Sql("INSERT INTO ZZCDF (UID_CODE, CDF_CODE, CDF_TP_CODE, CDF_NAME01, ORDINAL, DECIMAL_POINT) VALUES " +
-                "('UID02184A', 'DUE', 'D', 'Due', 1, 0)");
+                "('UID02184A', 'DUE', 'D', 'Due', 1, 0), ('UID02184A', 'FLAG', 'L', 'Flag', 2, 0), ('UID02184A', 'QTY', 'N', 'Qty', 3, 2), ('UID02184A', 'L', 'C', 'Code L', 4, 0)");
             string cPage = Page("ZZLiveBlock", "DEMO");
             Assert.StartsWith("<input type=\"date\"", Input(cPage, "Txt_CDF_DUE"));
+            Assert.StartsWith("<input type=\"checkbox\"", Input(cPage, "Txt_CDF_FLAG"));
+            Assert.Equal("0.00", Value(cPage, "Txt_CDF_QTY"));
+            Assert.StartsWith("<input type=\"text\"", Input(cPage, "Txt_CDF_L"));
             Assert.Contains("<th>Due</th>", cPage);
         }
 
@@ -185,6 +188,24 @@ namespace UID02184A.Tests
             Assert.Equal("S1", Value(cPage, "ZZVIEW_STAGEU_CODE"));
             Assert.Equal("L0002", Key(cPage));
             Assert.Equal(new[] { "L0002" }, GridKeys(cPage));
+        }
+
+        [Fact]
+        public void ActiveTabAfterAKeyLookupKeepsNoColumn()
+        {
+            string cPage = Post("ZZEventArgs", "RETRIEVE:LOOKUP", "Txt_Quick_Field", "", "Txt_Quick_Lookup", "L0003");
+            cPage = Post("ZZEventArgs", "RETRIEVE:ACTIVETAB", "ZZPanel_UID02184A", Value(cPage, "ZZPanel_UID02184A"));
+            Assert.Equal("L0003", Key(cPage));
+            Assert.Equal(new[] { "L0001", "L0002", "L0003" }, GridKeys(cPage));
+        }
+
+        [Fact]
+        public void ActiveTabRestoresTheGridPage()
+        {
+            for (int i = 4; i <= 16; i++) Sql("INSERT INTO LOTMTBM (TRANS_UDFX6) VALUES ('L" + i.ToString("0000") + "')");
+            string cPage = Post("Wxf_PAGE", "2");
+            cPage = Post("ZZEventArgs", "RETRIEVE:ACTIVETAB", "ZZPanel_UID02184A", Value(cPage, "ZZPanel_UID02184A"));
+            Assert.Equal(new[] { "L0016" }, GridKeys(cPage));
         }
 
         [Fact]

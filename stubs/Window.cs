@@ -71,7 +71,7 @@ namespace Ixlelin.Framework.UI
             oCaptions.LoadCaption();
 
             objTextWriter.Write("<!DOCTYPE html><html><head><meta charset=\"utf-8\"><title>" + UID_CODE + "</title><script>" + SCRIPT +
-                "</script></head><body><form method=\"post\" action=\"" + UID_CODE + ".aspx\">");
+                "</script><style>.ZZPointer{background:#dde}.ZZException{color:#c00}input[readonly],textarea[readonly]{border:0}</style></head><body><form method=\"post\" action=\"" + UID_CODE + ".aspx\">");
             AComponent.Hidden(objTextWriter, "ZZLiveBlock", ZZLiveBlock);
             AComponent.Hidden(objTextWriter, "LOGON_LANG", LOGON_LANG);
             AComponent.Hidden(objTextWriter, "ZZVIEW_STATUS_CODE", WindowsStatus["ZZVIEW_STATUS_CODE"]);

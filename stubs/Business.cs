@@ -41,7 +41,7 @@ namespace Ixlelin.Entity
             _Values = oSpliter.Values;
         }
 
-        public IEnumerable<string> Columns
+        internal IEnumerable<string> Columns
         {
             get { return _Values.Keys; }
         }

@@ -40,7 +40,7 @@ namespace Ixlelin.Framework.UI
         public bool NEW_CELL { get; set; }
         public bool LINE_REVEAL { get; set; }
 
-        public abstract void Render(HtmlTextWriter objTextWriter, bool bEditable, StreamContext oTrans);
+        internal abstract void Render(HtmlTextWriter objTextWriter, bool bEditable, StreamContext oTrans);
 
         protected string Attributes(bool bEditable)
         {
@@ -70,7 +70,7 @@ namespace Ixlelin.Framework.UI
         public WebBrowser Browser { get; set; }
         public string UGET_CODE { get; set; }
 
-        public override void Render(HtmlTextWriter objTextWriter, bool bEditable, StreamContext oTrans)
+        internal override void Render(HtmlTextWriter objTextWriter, bool bEditable, StreamContext oTrans)
         {
             bool bBrowse = bEditable && Browser != null;
             Input(objTextWriter, "text", Text, bEditable, bBrowse ? " list=\"" + Name + "_List\"" : "");
@@ -82,7 +82,7 @@ namespace Ixlelin.Framework.UI
     {
         public string Title { get; set; }
 
-        public override void Render(HtmlTextWriter objTextWriter, bool bEditable, StreamContext oTrans)
+        internal override void Render(HtmlTextWriter objTextWriter, bool bEditable, StreamContext oTrans)
         {
             Input(objTextWriter, "date", Text, bEditable, " title=\"" + Encode(Title) + "\"");
         }
@@ -91,7 +91,7 @@ namespace Ixlelin.Framework.UI
     /// <summary>Shows Decimal_Point decimals.</summary>
     public class WebFloatBox : AComponent
     {
-        public override void Render(HtmlTextWriter objTextWriter, bool bEditable, StreamContext oTrans)
+        internal override void Render(HtmlTextWriter objTextWriter, bool bEditable, StreamContext oTrans)
         {
             string cValue = new XConvert().ToDecimal(Text).ToString("F" + Decimal_Point, CultureInfo.InvariantCulture);
             Input(objTextWriter, "text", cValue, bEditable, "");
@@ -101,7 +101,7 @@ namespace Ixlelin.Framework.UI
     /// <summary>A checked box posts True; a read-only one can't be changed.</summary>
     public class WebCheckBox : AComponent
     {
-        public override void Render(HtmlTextWriter objTextWriter, bool bEditable, StreamContext oTrans)
+        internal override void Render(HtmlTextWriter objTextWriter, bool bEditable, StreamContext oTrans)
         {
             string cMore = (new XConvert().ToBoolean(Text) ? " checked" : "") + (bEditable ? "" : " onclick=\"return false\"");
             Input(objTextWriter, "checkbox", "True", bEditable, cMore);
@@ -110,7 +110,7 @@ namespace Ixlelin.Framework.UI
 
     public class WebMemoBox : AComponent
     {
-        public override void Render(HtmlTextWriter objTextWriter, bool bEditable, StreamContext oTrans)
+        internal override void Render(HtmlTextWriter objTextWriter, bool bEditable, StreamContext oTrans)
         {
             objTextWriter.Write("<textarea" + Attributes(bEditable) + ">" + Encode(Text) + "</textarea>");
         }
@@ -119,7 +119,7 @@ namespace Ixlelin.Framework.UI
     /// <summary>Text only; it is not posted.</summary>
     public class WebCaption : AComponent
     {
-        public override void Render(HtmlTextWriter objTextWriter, bool bEditable, StreamContext oTrans)
+        internal override void Render(HtmlTextWriter objTextWriter, bool bEditable, StreamContext oTrans)
         {
             objTextWriter.Write("<span id=\"" + Name + "\">" + Encode(Text) + "</span>");
         }
@@ -127,7 +127,7 @@ namespace Ixlelin.Framework.UI
 
     public class WebHideBox : AComponent
     {
-        public override void Render(HtmlTextWriter objTextWriter, bool bEditable, StreamContext oTrans)
+        internal override void Render(HtmlTextWriter objTextWriter, bool bEditable, StreamContext oTrans)
         {
             Hidden(objTextWriter, Name, Text);
         }

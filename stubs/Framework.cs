@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using Dot.StreamObject;
 using Ixlelin.Entity;
 using Ixlelin.Framework.UI;
+using Ixlelin.Framework.Util;
 
 namespace Ixlelin.Framework
 {
@@ -46,9 +47,7 @@ namespace Ixlelin.Framework
         public bool getBoolean(string cSetting_Code, string cDefault)
         {
             List<VContexts> oRows = Trans.Query("SELECT SETTING_VALUE FROM ZZSETTING WHERE SETTING_CODE = ?", cSetting_Code);
-            VContexts oRow = oRows.Count > 0 ? oRows[0] : new VContexts();
-            if (oRows.Count == 0) oRow.setValue("SETTING_VALUE", cDefault);
-            return oRow.getBoolean("SETTING_VALUE");
+            return new XConvert().ToBoolean(oRows.Count > 0 ? oRows[0].getValue("SETTING_VALUE") : cDefault);
         }
     }
 

@@ -109,7 +109,7 @@ namespace Ixlelin.Framework.Util
         public char Separator { get; set; }
         public char Separatorb { get; set; }
         public bool DecodeBase64 { get; set; }
-        public Dictionary<string, string> Values { get; private set; }
+        internal Dictionary<string, string> Values { get; private set; }
 
         public void Split()
         {

@@ -118,11 +118,11 @@ namespace Ixlelin.Framework.UI
 
         public string UID_CODE { get; set; }
         public string DbName { get; set; }
-        public List<VContexts> Depends { get; private set; }
+        private List<VContexts> _Depends = new List<VContexts>();
 
         public void AddObject(AComponent objComponent) { _Objects.Add(objComponent); }
         public void AuthObject(AComponent objComponent) { _AuthObjects.Add(objComponent); }
-        public void AddXDepend(List<VContexts> objDepends) { Depends = objDepends; }
+        public void AddXDepend(List<VContexts> objDepends) { _Depends = objDepends; }
 
         internal void Load(HttpRequest oRequest)
         {

@@ -37,10 +37,11 @@ namespace UID02184A.Tests
             oTrans.Close();
         }
 
+        /// <summary>The column V of the rows.</summary>
         private static List<string> Column(string cSql)
         {
             StreamContext oTrans = new StreamContext(DbName);
-            List<string> oValues = oTrans.Query(cSql).Select(o => o.getValue(o.Columns.First())).ToList();
+            List<string> oValues = oTrans.Query(cSql).Select(o => o.getValue("V")).ToList();
             oTrans.Close();
             return oValues;
         }
@@ -234,7 +235,7 @@ namespace UID02184A.Tests
             Assert.Equal("2026-01-31", Value(cPage, "Txt_LOTMTBM_LOT_DATE01"));
             Assert.Equal("31.25000", Value(cPage, "Txt_LOTMTBM_XCHG_RATE"));
             Assert.Contains(" checked", Input(cPage, "Txt_LOTMTBM_CLOSE_BIT"));
-            Assert.Equal(new[] { "ADMIN" }, Column("SELECT UZADD_USER FROM LOTMTBM WHERE TRANS_UDFX6 = 'L0100'"));
+            Assert.Equal(new[] { "ADMIN" }, Column("SELECT UZADD_USER AS V FROM LOTMTBM WHERE TRANS_UDFX6 = 'L0100'"));
         }
 
         [Fact]
@@ -245,8 +246,8 @@ namespace UID02184A.Tests
             Assert.Equal("ADDNEW", Value(cPage, "ZZVIEW_STATUS_CODE"));
             cPage = Post("ZZEventArgs", "ADDNEW", "ZZEventStatus", "VIEW", "ZZVIEW_STATUS_CODE", "ADDNEW", "Txt_LOTMTBM_TRANS_UDFX6", "L0001", "Txt_LOTMTBM_ITEM_NO", "I002");
             Assert.Contains("The lot already exists.", cPage);
-            Assert.Equal(new[] { "L0001", "L0002", "L0003" }, Column("SELECT TRANS_UDFX6 FROM LOTMTBM ORDER BY 1"));
-            Assert.Equal(new[] { "I001" }, Column("SELECT ITEM_NO FROM LOTMTBM WHERE TRANS_UDFX6 = 'L0001'"));
+            Assert.Equal(new[] { "L0001", "L0002", "L0003" }, Column("SELECT TRANS_UDFX6 AS V FROM LOTMTBM ORDER BY 1"));
+            Assert.Equal(new[] { "I001" }, Column("SELECT ITEM_NO AS V FROM LOTMTBM WHERE TRANS_UDFX6 = 'L0001'"));
         }
 
         [Fact]
@@ -260,7 +261,7 @@ namespace UID02184A.Tests
             cPage = Post("ZZEventArgs", "UPDATE", "ZZEventStatus", "VIEW", "ZZVIEW_STATUS_CODE", "UPDATE", "Txt_LOTMTBM_TRANS_UDFX6", "L0002",
                 "Txt_LOTMTBM_ITEM_NO", "I002", "Txt_LOTMTBM_LOT_RMKS", "checked");
             Assert.Equal("VIEW", Value(cPage, "ZZVIEW_STATUS_CODE"));
-            Assert.Equal(new[] { "checked|ADMIN" }, Column("SELECT LOT_RMKS || '|' || UZCHG_USER FROM LOTMTBM WHERE TRANS_UDFX6 = 'L0002'"));
+            Assert.Equal(new[] { "checked|ADMIN" }, Column("SELECT LOT_RMKS || '|' || UZCHG_USER AS V FROM LOTMTBM WHERE TRANS_UDFX6 = 'L0002'"));
 
             cPage = Post("ZZEventArgs", "UPDATE", "ZZEventStatus", "VIEW", "ZZVIEW_STATUS_CODE", "UPDATE", "Txt_LOTMTBM_TRANS_UDFX6", "L0009");
             Assert.Contains("Lot not found.", cPage);
@@ -272,7 +273,7 @@ namespace UID02184A.Tests
         {
             string cPage = Post("ZZEventArgs", "DELETE", "ZZEventStatus", "VIEW", "Txt_LOTMTBM_TRANS_UDFX6", "L0002");
             Assert.Equal("L0003", Key(cPage));
-            Assert.Equal(new[] { "L0001", "L0003" }, Column("SELECT TRANS_UDFX6 FROM LOTMTBM ORDER BY 1"));
+            Assert.Equal(new[] { "L0001", "L0003" }, Column("SELECT TRANS_UDFX6 AS V FROM LOTMTBM ORDER BY 1"));
             Assert.Contains("Lot not found.", Post("ZZEventArgs", "DELETE", "ZZEventStatus", "VIEW", "Txt_LOTMTBM_TRANS_UDFX6", "L0002"));
         }
 
@@ -308,7 +309,7 @@ namespace UID02184A.Tests
             string cPage = Post("ZZEventArgs", "ADDNEW", "ZZEventStatus", "VIEW", "ZZVIEW_STATUS_CODE", "ADDNEW", "Txt_LOTMTBM_TRANS_UDFX6", "L0100");
             Assert.Contains("</form></body></html>", cPage);
             Assert.Equal("ADDNEW", Value(cPage, "ZZVIEW_STATUS_CODE"));
-            Assert.Empty(Column("SELECT TRANS_UDFX6 FROM LOTMTBM WHERE TRANS_UDFX6 = 'L0100'"));
+            Assert.Empty(Column("SELECT TRANS_UDFX6 AS V FROM LOTMTBM WHERE TRANS_UDFX6 = 'L0100'"));
         }
     }
 }

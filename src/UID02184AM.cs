@@ -104,16 +104,15 @@ namespace Ixlelin.UserPanel
 
         public UID02184AE Update(UID02184AE ent)
         {
-            if (Find("TRANS_UDFX6 = ?", ent.TRANS_UDFX6) == null)
-            {
-                return Refuse(ent, "LOTMTBM_NOT_FOUND", "Lot not found.");
-            }
             Dictionary<string, string> oColumns = ent.Columns("LOTMTBM");
             oColumns["UZCHG_USER"] = ZZLOGON_ID;
             oColumns["UZCHG_DATE"] = Now();
             List<object> oValues = new List<object>(oColumns.Values);
             oValues.Add(ent.TRANS_UDFX6);
-            Trans.Execute("UPDATE LOTMTBM SET " + string.Join(", ", oColumns.Keys.Select(c => c + " = ?")) + " WHERE TRANS_UDFX6 = ?", oValues.ToArray());
+            if (Trans.Execute("UPDATE LOTMTBM SET " + string.Join(", ", oColumns.Keys.Select(c => c + " = ?")) + " WHERE TRANS_UDFX6 = ?", oValues.ToArray()) == 0)
+            {
+                return Refuse(ent, "LOTMTBM_NOT_FOUND", "Lot not found.");
+            }
             return Find("TRANS_UDFX6 = ?", ent.TRANS_UDFX6);
         }
 

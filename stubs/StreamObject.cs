@@ -149,10 +149,11 @@ namespace Dot.StreamObject
         /// <summary>Sets each mapped property whose column the row holds.</summary>
         public void Load(VContexts oRow)
         {
-            foreach (PropertyInfo oProperty in GetType().GetProperties())
+            foreach (KeyValuePair<PropertyInfo, AttributeMapping> oMapped in Mappings())
             {
-                AttributeMapping oMapping = (AttributeMapping)Attribute.GetCustomAttribute(oProperty, typeof(AttributeMapping));
-                if (oMapping == null || !oRow.Contains(oMapping.ColumnName)) continue;
+                PropertyInfo oProperty = oMapped.Key;
+                AttributeMapping oMapping = oMapped.Value;
+                if (!oRow.Contains(oMapping.ColumnName)) continue;
                 string cValue = oRow.getValue(oMapping.ColumnName);
                 Type oType = oProperty.PropertyType;
                 if (oType == typeof(bool)) oProperty.SetValue(this, _Convert.ToBoolean(cValue));
@@ -166,17 +167,27 @@ namespace Dot.StreamObject
         public Dictionary<string, string> Columns(string cTableName)
         {
             Dictionary<string, string> oColumns = new Dictionary<string, string>();
-            foreach (PropertyInfo oProperty in GetType().GetProperties())
+            foreach (KeyValuePair<PropertyInfo, AttributeMapping> oMapped in Mappings())
             {
-                AttributeMapping oMapping = (AttributeMapping)Attribute.GetCustomAttribute(oProperty, typeof(AttributeMapping));
-                if (oMapping == null || oMapping.TableName != cTableName) continue;
-                object oValue = oProperty.GetValue(this);
+                AttributeMapping oMapping = oMapped.Value;
+                if (oMapping.TableName != cTableName) continue;
+                object oValue = oMapped.Key.GetValue(this);
                 if (oValue is bool) oColumns[oMapping.ColumnName] = _Convert.ToString((bool)oValue);
                 else if (oValue is DateTime) oColumns[oMapping.ColumnName] = _Convert.ToString((DateTime)oValue);
                 else if (oValue is decimal) oColumns[oMapping.ColumnName] = _Convert.ToString((decimal)oValue);
                 else oColumns[oMapping.ColumnName] = _Convert.ToString((string)oValue);
             }
             return oColumns;
+        }
+
+        // The properties that carry an AttributeMapping, in property order.
+        private IEnumerable<KeyValuePair<PropertyInfo, AttributeMapping>> Mappings()
+        {
+            foreach (PropertyInfo oProperty in GetType().GetProperties())
+            {
+                AttributeMapping oMapping = (AttributeMapping)Attribute.GetCustomAttribute(oProperty, typeof(AttributeMapping));
+                if (oMapping != null) yield return new KeyValuePair<PropertyInfo, AttributeMapping>(oProperty, oMapping);
+            }
         }
     }
 }

@@ -353,8 +353,8 @@ namespace Ixlelin.UserPanel
             catch (LogisticException oLogiticException)
             {
                 // Logistic exceptions are shown to the user; any other exception is only logged.
-                // Both roll back, and a failure during rollback is swallowed so that the finally
-                // block still runs.
+                // Both roll back, and a failure during rollback is logged and swallowed so that
+                // the finally block still runs.
                 _UID02184AV.Exceptions.Add(oLogiticException);
                 ZZTrace.Error(ZFILE_NAME, oLogiticException);  // logistic exception
                 
@@ -375,8 +375,9 @@ namespace Ixlelin.UserPanel
                 {
                     Trans.RollBack();
                 }
-                catch (Exception)
+                catch (Exception oEx)
                 {
+                    ZZTrace.Error(ZFILE_NAME,oEx);
                 }
 
             }

@@ -157,9 +157,9 @@ namespace Ixlelin.UserPanel
             // case it works on the entity as it is.
             UID02184AE oEnt = _UID02184AM.Retrieves(_XEventArgs, objEnt);
             ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + oEnt.DATA_STATUS_CODE);
-            foreach (LogisticException oLogiticException in oEnt.Exceptions)
+            foreach (LogisticException oLogisticException in oEnt.Exceptions)
             {
-                ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + oLogiticException.Name + " - " + oLogiticException.Logistic + " - " + oLogiticException.Refx);
+                ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + oLogisticException.Name + " - " + oLogisticException.Logistic + " - " + oLogisticException.Refx);
             }
 
             ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + oEnt.Exceptions.Count);
@@ -224,9 +224,9 @@ namespace Ixlelin.UserPanel
             // Commits under the same rule as OnDefault: no exceptions, or no commit.
             UID02184AE oEnt = _UID02184AM.Update(_UID02184AV.Entity);
             ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + oEnt.DATA_STATUS_CODE);
-            foreach (LogisticException oLogiticException in oEnt.Exceptions)
+            foreach (LogisticException oLogisticException in oEnt.Exceptions)
             {
-                ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + oLogiticException.Name + " - " + oLogiticException.Logistic + " - " + oLogiticException.Refx);
+                ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + oLogisticException.Name + " - " + oLogisticException.Logistic + " - " + oLogisticException.Refx);
             }
 
             ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + oEnt.Exceptions.Count);
@@ -253,9 +253,9 @@ namespace Ixlelin.UserPanel
             // A new record is committed and shown only when the model returns no exceptions.
             UID02184AE oEnt = _UID02184AM.AddNew(_UID02184AV.Entity);
             ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + oEnt.DATA_STATUS_CODE);
-            foreach (LogisticException oLogiticException in oEnt.Exceptions)
+            foreach (LogisticException oLogisticException in oEnt.Exceptions)
             {
-                ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + oLogiticException.Name + " - " + oLogiticException.Logistic + " - " + oLogiticException.Refx);
+                ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + oLogisticException.Name + " - " + oLogisticException.Logistic + " - " + oLogisticException.Refx);
             }
             
             ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + oEnt.Exceptions.Count);
@@ -350,13 +350,13 @@ namespace Ixlelin.UserPanel
                 ZZTrace.Debug(ZFILE_NAME, "Process");
 
             }
-            catch (LogisticException oLogiticException)
+            catch (LogisticException oLogisticException)
             {
                 // Logistic exceptions are shown to the user; any other exception is only logged.
                 // Both roll back, and a failure during rollback is logged and swallowed so that
                 // the finally block still runs.
-                _UID02184AV.Exceptions.Add(oLogiticException);
-                ZZTrace.Error(ZFILE_NAME, oLogiticException);  // logistic exception
+                _UID02184AV.Exceptions.Add(oLogisticException);
+                ZZTrace.Error(ZFILE_NAME, oLogisticException);  // logistic exception
                 
                 try
                 {

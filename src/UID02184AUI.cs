@@ -123,8 +123,8 @@ namespace Ixlelin.UserPanel
                 // '|'. Only TRANS_UDFX6 is read from them, and it becomes the key for the
                 // retrieve.
                 Ixlelin.Framework.Util.Spliter oSpliter = new Ixlelin.Framework.Util.Spliter(_UID02184AV.ZZEventOpts);
-                oSpliter.Separator = (char)'|';
-                oSpliter.Separatorb = (char)'=';
+                oSpliter.Separator = '|';
+                oSpliter.Separatorb = '=';
                 oSpliter.DecodeBase64 = true;
                 oSpliter.Split();
 

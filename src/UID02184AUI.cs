@@ -152,7 +152,7 @@ namespace Ixlelin.UserPanel
 
             //--------------------------------------------------------------------------------
 
-            ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE1 " + "");
+            ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE1 ");
             // The model call runs for every code, including a code that set nothing above. In that
             // case it works on the entity as it is.
             UID02184AE oEnt = _UID02184AM.Retrieves(_XEventArgs, objEnt);
@@ -402,7 +402,6 @@ namespace Ixlelin.UserPanel
             // it.
             _UID02184AV.OnInit(objHttpContext);
 
-            DbName               = _UID02184AV.DbName;               //SW15 
             DbName               = _UID02184AV.DbName;               //SW15 
             ZZEventArgs          = _UID02184AV.ZZEventArgs;    
 
